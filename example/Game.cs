@@ -17,7 +17,7 @@ public static class Game
         SceneManager.LoadScene(0);
     }
 
-    static void Build(Scene scene)
+    public static void Build(Scene scene)
     {
         click = scene.name switch { "menu" => Add<Menu>().StartGame, "credits" => Add<Credits>().Quit, _ => null };
         if (click != null)
