@@ -35,8 +35,7 @@ public class playerMovement : MonoBehaviour
         {
             // Replaces the whole velocity, so sideways speed is lost and forward speed becomes 12
             // on every jump.
-            Vector3 jump = new Vector3(0.0f, UpwardsForce, 12.0f);
-            rb.velocity = jump;
+            rb.velocity = new Vector3(0.0f, UpwardsForce, 12.0f);
 
         }
 
