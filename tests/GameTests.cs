@@ -36,8 +36,11 @@ public class GameTests
     public void RunSteerAndJump()
     {
         var rb = Level<playerMovement>().rb;
-        var x = new[] { "d", "right", "a", "left" }.Select(keys => { Game.Frame(keys); return Math.Round(rb.velocity.x); });
-        Assert.Equal(new[] { 1.0, 2, 1, 0 }, x);
+        foreach (var (keys, x) in new[] { ("d", 1.0), ("right", 2), ("a", 1), ("left", 0) })
+        {
+            Game.Frame(keys);
+            Assert.Equal(x, Math.Round(rb.velocity.x));
+        }
         Assert.True(rb.velocity.z > 0);
         foreach (var key in new[] { "w", "space" })
         {
